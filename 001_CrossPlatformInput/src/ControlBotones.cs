@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ControlBotones : MonoBehaviour {
+
+	public Button[] Boton_array;
+	
+
+	// Use this for initialization
+	void Start ()
+	{
+		int nivel = 1;
+		// One more than nivelMax, so the next level is open: with nivelMax 2, buttons 1 to 3 are
+		// enabled.
+		int nivelmax=EstadoJuego.estadoJuego.nivelMax+1;
+		foreach (Button i in Boton_array) {
+			if (nivel <= nivelmax) {
+				i.interactable = true;
+			}else{
+				i.interactable = false;
+			}
+			nivel++;
+			
+		}
+
+		}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+}
