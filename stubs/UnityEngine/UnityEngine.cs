@@ -96,7 +96,7 @@ namespace UnityEngine {
 	/// </summary>
 	public static class Engine {
 		public const double step = 0.02;
-		public static double time;
+		internal static double time;
 		public static bool quit;
 		public static Action<string> build;
 		public static Dictionary<string, float> axes = new Dictionary<string, float> ();
