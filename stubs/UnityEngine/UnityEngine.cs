@@ -69,7 +69,7 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage (string methodName) {
-			foreach (var c in components.OfType<MonoBehaviour> ().ToList ())
+			foreach (var c in components.OfType<MonoBehaviour> ())
 				Engine.Call (c, methodName);
 		}
 	}
