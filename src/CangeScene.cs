@@ -5,8 +5,8 @@ public class CangeScene : MonoBehaviour
 	/// <summary>
 	/// The argument must name a scene in the build settings, or loading fails.
 	/// </summary>
-	public void ChangeToScene (string ChangeToSceneTo)
+	public void ChangeToScene (string sceneName)
 	{
-		Application.LoadLevel (ChangeToSceneTo);
+		Application.LoadLevel (sceneName);
 	}
 }

@@ -5,8 +5,8 @@ public class CangeSceneBack : MonoBehaviour
 	/// <summary>
 	/// The argument must name a scene in the build settings, or loading fails.
 	/// </summary>
-	public void ChangeToSceneBack (string ChangeToSceneToBack)
+	public void ChangeToSceneBack (string sceneName)
 	{
-		Application.LoadLevel (ChangeToSceneToBack);
+		Application.LoadLevel (sceneName);
 	}
 }

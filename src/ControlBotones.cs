@@ -13,11 +13,11 @@ public class ControlBotones : MonoBehaviour {
 		// One more than nivelMax, so the next level is open: with nivelMax 2, buttons 1 to 3 are
 		// enabled.
 		int nivelmax=EstadoJuego.estadoJuego.nivelMax+1;
-		foreach (Button i in Boton_array) {
+		foreach (Button boton in Boton_array) {
 			if (nivel <= nivelmax) {
-				i.interactable = true;
+				boton.interactable = true;
 			}else{
-				i.interactable = false;
+				boton.interactable = false;
 			}
 			nivel++;
 			
