@@ -18,10 +18,8 @@ namespace UnityStandardAssets.CrossPlatformInput
             // instead.
             if (!useAxisInput)
             {
-                Vector2 m = new Vector2(CrossPlatformInputManager.GetAxisRaw("Horizontal") , CrossPlatformInputManager.GetAxisRaw("Vertical"));
-
-                h = m.x;
-                v = m.y;
+                h = CrossPlatformInputManager.GetAxisRaw("Horizontal");
+                v = CrossPlatformInputManager.GetAxisRaw("Vertical");
 
                 // Each nonzero axis overwrites only its own velocity component; with speed 5, h =
                 // 0.5 sets x velocity to 2.5.
